@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Activatar;
-using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using System.Text.RegularExpressions;
 

@@ -1,13 +1,9 @@
 using System.Windows.Forms;
-using Telerik.WinControls.Primitives;
-using Telerik.WinControls.Data;
-using Telerik.WinControls.Layouts;
 using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Reflection;
 using Telerik.WinControls.UI;
-using Telerik.WinControls;
 
 namespace GFXMark
 {
