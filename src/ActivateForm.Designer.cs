@@ -10,17 +10,17 @@ namespace GFXMark
         {
             this.pictureBox1 = new PictureBox();
             this.lblMessage = new Label();
-            this.grpAddBorder = new RadGroupBox();
+            this.grpProductKey = new RadGroupBox();
             this.txtKey = new RadTextBox();
-            this.radLabel1 = new RadLabel();
+            this.lblFirstName = new RadLabel();
             this.txtFirstName = new RadTextBox();
-            this.radLabel3 = new RadLabel();
+            this.lblLastName = new RadLabel();
             this.txtLastName = new RadTextBox();
-            this.radLabel2 = new RadLabel();
+            this.lblEmailAddress = new RadLabel();
             this.txtEmailAddress = new RadTextBox();
             this.btnActivate = new RadButton();
             this.btnCancel = new RadButton();
-            this.grpAddBorder.SuspendLayout();
+            this.grpProductKey.SuspendLayout();
             this.SuspendLayout();
 
             this.pictureBox1.Name = "pictureBox1";
@@ -31,39 +31,39 @@ namespace GFXMark
             this.lblMessage.Location = new Point(90, 12);
             this.lblMessage.Size = new Size(312, 64);
 
-            this.grpAddBorder.Name = "grpAddBorder";
-            this.grpAddBorder.Text = "Product Key";
-            this.grpAddBorder.Location = new Point(12, 86);
-            this.grpAddBorder.Size = new Size(390, 52);
-            this.grpAddBorder.Controls.Add(this.txtKey);
+            this.grpProductKey.Name = "grpProductKey";
+            this.grpProductKey.Text = "Product Key";
+            this.grpProductKey.Location = new Point(12, 86);
+            this.grpProductKey.Size = new Size(390, 52);
+            this.grpProductKey.Controls.Add(this.txtKey);
 
             this.txtKey.Name = "txtKey";
             this.txtKey.Location = new Point(10, 20);
             this.txtKey.Size = new Size(370, 20);
             this.txtKey.TextChanged += new System.EventHandler(this.txtKey_TextChanged);
 
-            this.radLabel1.Name = "radLabel1";
-            this.radLabel1.Text = "First Name:";
-            this.radLabel1.Location = new Point(12, 151);
-            this.radLabel1.Size = new Size(95, 18);
+            this.lblFirstName.Name = "lblFirstName";
+            this.lblFirstName.Text = "First Name:";
+            this.lblFirstName.Location = new Point(12, 151);
+            this.lblFirstName.Size = new Size(95, 18);
 
             this.txtFirstName.Name = "txtFirstName";
             this.txtFirstName.Location = new Point(110, 148);
             this.txtFirstName.Size = new Size(292, 20);
 
-            this.radLabel3.Name = "radLabel3";
-            this.radLabel3.Text = "Last Name:";
-            this.radLabel3.Location = new Point(12, 177);
-            this.radLabel3.Size = new Size(95, 18);
+            this.lblLastName.Name = "lblLastName";
+            this.lblLastName.Text = "Last Name:";
+            this.lblLastName.Location = new Point(12, 177);
+            this.lblLastName.Size = new Size(95, 18);
 
             this.txtLastName.Name = "txtLastName";
             this.txtLastName.Location = new Point(110, 174);
             this.txtLastName.Size = new Size(292, 20);
 
-            this.radLabel2.Name = "radLabel2";
-            this.radLabel2.Text = "Email Address:";
-            this.radLabel2.Location = new Point(12, 203);
-            this.radLabel2.Size = new Size(95, 18);
+            this.lblEmailAddress.Name = "lblEmailAddress";
+            this.lblEmailAddress.Text = "Email Address:";
+            this.lblEmailAddress.Location = new Point(12, 203);
+            this.lblEmailAddress.Size = new Size(95, 18);
 
             this.txtEmailAddress.Name = "txtEmailAddress";
             this.txtEmailAddress.Location = new Point(110, 200);
@@ -87,16 +87,16 @@ namespace GFXMark
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.lblMessage);
-            this.Controls.Add(this.grpAddBorder);
-            this.Controls.Add(this.radLabel1);
+            this.Controls.Add(this.grpProductKey);
+            this.Controls.Add(this.lblFirstName);
             this.Controls.Add(this.txtFirstName);
-            this.Controls.Add(this.radLabel3);
+            this.Controls.Add(this.lblLastName);
             this.Controls.Add(this.txtLastName);
-            this.Controls.Add(this.radLabel2);
+            this.Controls.Add(this.lblEmailAddress);
             this.Controls.Add(this.txtEmailAddress);
             this.Controls.Add(this.btnActivate);
             this.Controls.Add(this.btnCancel);
-            this.grpAddBorder.ResumeLayout(false);
+            this.grpProductKey.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

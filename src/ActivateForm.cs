@@ -16,17 +16,17 @@ namespace GFXMark
         private ProductLicenseManager _licenseManager;
         private IContainer components;
         private PictureBox pictureBox1;
-        private RadGroupBox grpAddBorder;
+        private RadGroupBox grpProductKey;
         private RadTextBox txtKey;
         private RadButton btnActivate;
         private RadButton btnCancel;
         private Label lblMessage;
         private RadTextBox txtFirstName;
         private RadTextBox txtEmailAddress;
-        private RadLabel radLabel1;
-        private RadLabel radLabel2;
+        private RadLabel lblFirstName;
+        private RadLabel lblEmailAddress;
         private RadTextBox txtLastName;
-        private RadLabel radLabel3;
+        private RadLabel lblLastName;
 
         private void InitializeLicenseManager()
         {
